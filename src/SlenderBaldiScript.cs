@@ -96,14 +96,14 @@ public class SlenderBaldiScript : MonoBehaviour
             TargetPlayer();
         }
         // He stands still while on screen or stunned. The slower speed, 8 instead of 12, applies
-        // whenever a FloodEvent is assigned, whatever state it is in.
+        // while the flood event has started.
         if (Visible == false && StunTimer <= 0)
         {
-            if (FloodEvent != null)
+            if (FloodEvent.started)
             {
                 agent.speed = currentSlowSpeed;
             }
-            else if (FloodEvent == null)
+            else if (!FloodEvent.started)
             {
                 agent.speed = currentSpeed;
             }
