@@ -155,8 +155,10 @@ public class CharacterTests : SceneTest
         Assert.Equal(0f, player.bearTrapTime);
     }
 
-    [Fact]
-    public void GifttanyGivesAnItemThenWaitsThirtySecondsCountedOnlyFarFromThePlayer()
+    /// <summary>
+    /// Gifttany stands 10 from the player, her agent off, after her first frame.
+    /// </summary>
+    GifttanyScript BuildGifttany()
     {
         player = Player(Vector3.zero);
         GifttanyScript gifttany = Character<GifttanyScript>("Gifttany", new Vector3(10f, 0f, 0f), player);
@@ -165,8 +167,17 @@ public class CharacterTests : SceneTest
         gifttany.spriteImage = gifttany.gameObject.AddComponent<SpriteRenderer>();
         gifttany.gc = gc = Add<GameControllerScript>();
         gifttany.GifttanyStandPlace = Place(30f, 30f);
+        gifttany.audEmptyBox = new AudioClip("EmptyBox", 1f);
+        gifttany.Sad = new Sprite("Sad");
         Agent(gifttany).enabled = false;
         Engine.Step(1f / 60f);
+        return gifttany;
+    }
+
+    [Fact]
+    public void GifttanyGivesAnItemThenWaitsThirtySecondsCountedOnlyFarFromThePlayer()
+    {
+        GifttanyScript gifttany = BuildGifttany();
         gifttany.giveChance = 60f;
         gifttany.transform.position = new Vector3(1f, 0f, 0f);
         Engine.Step(1f / 60f);
@@ -190,16 +201,7 @@ public class CharacterTests : SceneTest
     [Fact]
     public void GifttanyGivesAnEmptyBoxOnARollOverSixtyAndNothingToFullHands()
     {
-        player = Player(Vector3.zero);
-        GifttanyScript gifttany = Character<GifttanyScript>("Gifttany", new Vector3(10f, 0f, 0f), player);
-        gifttany.gameObject.AddComponent<BoxCollider>().isTrigger = true;
-        gifttany.quietAudioDevice = gifttany.gameObject.AddComponent<AudioSource>();
-        gifttany.spriteImage = gifttany.gameObject.AddComponent<SpriteRenderer>();
-        gifttany.gc = gc = Add<GameControllerScript>();
-        gifttany.audEmptyBox = new AudioClip("EmptyBox", 1f);
-        gifttany.Sad = new Sprite("Sad");
-        Agent(gifttany).enabled = false;
-        Engine.Step(1f / 60f);
+        GifttanyScript gifttany = BuildGifttany();
         gc.item = new[] { 1, 2, 3, 4, 5 };
         gifttany.giveChance = 10f;
         gifttany.transform.position = new Vector3(1f, 0f, 0f);
@@ -280,15 +282,24 @@ public class CharacterTests : SceneTest
         Assert.True((slender.transform.position - player.transform.position).magnitude >= 50f);
     }
 
-    [Fact]
-    public void TwoHeadedBaldiCallsBaldiOnSightAtMostEveryTwentySeconds()
+    /// <summary>
+    /// Two-headed Baldi stands the given distance ahead of the player, his agent off; Baldi is far.
+    /// </summary>
+    TwoHeadedBaldiScript BuildTwoHeadedBaldi(float distance)
     {
         player = Player(Vector3.zero);
-        TwoHeadedBaldiScript twoHeaded = Character<TwoHeadedBaldiScript>("Two Headed Baldi", new Vector3(0f, 0f, 100f), player);
+        TwoHeadedBaldiScript twoHeaded = Character<TwoHeadedBaldiScript>("Two Headed Baldi", new Vector3(0f, 0f, distance), player);
         twoHeaded.baldiScript = baldi = Character<BaldiScript>("Baldi", new Vector3(300f, 0f, 0f), player);
         twoHeaded.aud_OverHere = new AudioClip("OverHere", 1f);
         twoHeaded.TwoHeadedBaldiStandPlace = Place(30f, 30f);
         Agent(twoHeaded).enabled = false;
+        return twoHeaded;
+    }
+
+    [Fact]
+    public void TwoHeadedBaldiCallsBaldiOnSightAtMostEveryTwentySeconds()
+    {
+        TwoHeadedBaldiScript twoHeaded = BuildTwoHeadedBaldi(100f);
         Engine.Step(1f / 60f);
         Assert.Equal(twoHeaded.aud_OverHere, twoHeaded.audioDevice.played.Single());
         Assert.Equal(Vector3.zero, Agent(baldi).destination);
@@ -308,11 +319,7 @@ public class CharacterTests : SceneTest
     [Fact]
     public void TwoHeadedBaldiDoesNotCallFromOverOneHundredTenOrBehindAWall()
     {
-        player = Player(Vector3.zero);
-        TwoHeadedBaldiScript twoHeaded = Character<TwoHeadedBaldiScript>("Two Headed Baldi", new Vector3(0f, 0f, 111f), player);
-        twoHeaded.baldiScript = baldi = Character<BaldiScript>("Baldi", new Vector3(300f, 0f, 0f), player);
-        twoHeaded.aud_OverHere = new AudioClip("OverHere", 1f);
-        Agent(twoHeaded).enabled = false;
+        TwoHeadedBaldiScript twoHeaded = BuildTwoHeadedBaldi(111f);
         Run(1f);
         twoHeaded.transform.position = new Vector3(0f, 0f, 50f);
         Add<BoxCollider>("Wall").size = new Vector3(10f, 10f, 1f);
