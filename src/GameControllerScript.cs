@@ -39,9 +39,9 @@ public class GameControllerScript : MonoBehaviour
         }
     }
 
-    public void LoseItem(int id)
+    public void LoseItem(int slot)
     {
-        item[id] = 0;
+        item[slot] = 0;
     }
 
     public void TeleportSoundPlayed()
