@@ -5,19 +5,16 @@ using UnityEngine;
 /// </summary>
 public class AILocationSelectorScript : MonoBehaviour
 {
-    public int id;
     public Transform[] newLocation;
     public Transform[] hallwayLocation;
 
     public void GetNewTarget()
     {
-        id = Random.Range(0, newLocation.Length);
-        transform.position = newLocation[id].position;
+        transform.position = newLocation[Random.Range(0, newLocation.Length)].position;
     }
 
     public void GetNewTargetHallway()
     {
-        id = Random.Range(0, hallwayLocation.Length);
-        transform.position = hallwayLocation[id].position;
+        transform.position = hallwayLocation[Random.Range(0, hallwayLocation.Length)].position;
     }
 }
