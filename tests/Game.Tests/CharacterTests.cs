@@ -268,7 +268,6 @@ public class CharacterTests : SceneTest
         Assert.Equal(0f, slender.StunTimer);
         slender.transform.position = new Vector3(0f, 0f, 60f);
         Add<BoxCollider>("Wall").transform.position = new Vector3(0f, 0f, 30f);
-        slender.GetComponent<Transform>().position = new Vector3(0f, 0f, 60f);
         Find<BoxCollider>("Wall").size = new Vector3(10f, 10f, 1f);
         slender.Flashed();
         Assert.Equal(0f, slender.StunTimer);
