@@ -19,15 +19,19 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>
-        /// One frame of the given length in seconds.
+        /// One frame of the given length in seconds; FixedUpdate and triggers are skipped while
+        /// Time.timeScale is 0.
         /// </summary>
         public static void Step(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             Call(null);
-            Call("FixedUpdate");
-            PhysicsStep();
+            if (Time.timeScale > 0f)
+            {
+                Call("FixedUpdate");
+                PhysicsStep();
+            }
             Call("Update");
             foreach ((MonoBehaviour owner, IEnumerator routine) in coroutines.ToArray())
             {
