@@ -113,7 +113,7 @@ public class BonusTimeEvent : MonoBehaviour
     /// <summary>
     /// Keeps the music paused while timeScale is 0.
     /// </summary>
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying & Time.timeScale == 0f)
         {

@@ -109,7 +109,7 @@ public class FogEvent : MonoBehaviour
         }
     }
 
-    private void FixedUpdate() 
+    private void LateUpdate() 
     {
         //Pause event when time is 0
         if(audioDevice.isPlaying && Time.timeScale == 0)

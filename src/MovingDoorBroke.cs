@@ -90,7 +90,7 @@ public class MovingDoorBroke : MonoBehaviour
     /// <summary>
     /// Keeps the bell paused while timeScale is 0.
     /// </summary>
-    void FixedUpdate()
+    void LateUpdate()
     {
         if (audioDevice.isPlaying & Time.timeScale == 0f)
         {

@@ -59,7 +59,7 @@ public class PowerOutageEvent : MonoBehaviour
 		}
 	}
 
-	private void FixedUpdate()
+	private void LateUpdate()
 	{
 		// Pauses event audio while timeScale is 0 and resumes it once timeScale is above 0.
 		if (this.audioDevice.isPlaying && Time.timeScale == 0f)

@@ -94,6 +94,12 @@ public class EventTests : SceneTest
         Assert.All(quarters, q => Assert.True(q.activeSelf));
         Assert.Contains(bonus.audioDevice.clip, bonus.EventMusic);
         Assert.True(bonus.audioDevice.loop && bonus.audioDevice.isPlaying);
+        Time.timeScale = 0f;
+        Engine.Step(1f / 60f);
+        Assert.False(bonus.audioDevice.isPlaying);
+        Time.timeScale = 1f;
+        Engine.Step(1f / 60f);
+        Assert.True(bonus.audioDevice.isPlaying);
         EndEvent(bonus);
         Assert.All(quarters, q => Assert.False(q.activeSelf));
         Assert.False(bonus.audioDevice.isPlaying);
