@@ -109,7 +109,8 @@ public class FloodEvent : MonoBehaviour
         }
 
         //Play loop music once the intro has finished
-        if(started == true && !audioDevice.isPlaying)
+        PauseAudio();
+        if(started == true && !audioDevice.isPlaying && Time.timeScale > 0)
         {
             audioDevice.clip = FloodLoop;
             audioDevice.loop = true;
@@ -128,7 +129,7 @@ public class FloodEvent : MonoBehaviour
         }
     }
 
-    private void FixedUpdate() 
+    private void PauseAudio() 
     {
         //Event audio pausing when timescale is 0
         if(audioDevice.isPlaying && Time.timeScale == 0)
