@@ -32,9 +32,10 @@ public class ChalkfaceTriggerScript : MonoBehaviour {
         }
         else if (show <= 0f)
         {
-            // After the player is out for over 0.1 s, hide it and restart the 15 s spawn timer
-            // with a new face.
+            // After the player is out for over 0.1 s, hide it, send Chalkface home and restart the
+            // 15 s spawn timer with a new face.
             Chalkface.SetActive(false);
+            chalkfaceSpawn.chalkfaceAppear.Reset();
             chalkfaceSpawn.SpawnTimer = 15f;
             chalkfaceSpawn.SoundLoop.SetActive(true);
             chalkfaceSpawn.Spawned = false;

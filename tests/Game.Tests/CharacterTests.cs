@@ -72,12 +72,20 @@ public class CharacterTests : SceneTest
         Run(0.2f);
         Assert.False(trigger.Chalkface.activeSelf);
         Assert.True(spawning.SoundLoop.activeSelf && !spawning.Spawned && spawning.SpawnTimer > 14.9f);
+        player.transform.position = Vector3.zero;
+        Run(15.2f);
+        Assert.True(appear.Appeared);
+        player.transform.position = new Vector3(50f, 0f, 0f);
+        Run(0.2f);
+        Assert.False(appear.Appeared);
+        Assert.Equal(new Vector3(8f, 0f, 0f), appear.transform.position);
     }
 
     [Fact]
     public void ChalkfaceAlertsBaldiAndMariiWithEmptyHandsOrOnMischiefTwo()
     {
         BuildClassroom();
+        gc.spoopMode = true;
         appear.MischiefChooser = 1f;
         appear.Appeared = true;
         Run(1f);
