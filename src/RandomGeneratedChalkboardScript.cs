@@ -32,6 +32,10 @@ public class RandomGeneratedChalkboardScript : MonoBehaviour
 		this.Wall5.material = this.Chalkboard[this.id5];
 		this.Wall6.material = this.Chalkboard[this.id6];
 		this.Wall7.material = this.Chalkboard[this.id7];
+		this.Wall8.material = this.Chalkboard[this.id8];
+		this.Wall9.material = this.Chalkboard[this.id9];
+		this.Wall10.material = this.Chalkboard[this.id10];
+		this.Wall11.material = this.Chalkboard[this.id11];
 	}
 	private int id;
 	private int id2;

@@ -52,7 +52,7 @@ public class ObjectTests : SceneTest
     {
         RandomGeneratedChalkboardScript boards = Add<RandomGeneratedChalkboardScript>();
         boards.Chalkboard = Enumerable.Range(0, 26).Select(i => new Material("Chalkboard" + i)).ToArray();
-        string[] walls = { "Wall", "Wall2", "Wall3", "Wall4", "Wall5", "Wall6", "Wall7" };
+        string[] walls = { "Wall", "Wall2", "Wall3", "Wall4", "Wall5", "Wall6", "Wall7", "Wall8", "Wall9", "Wall10", "Wall11" };
         foreach (string wall in walls)
         {
             Set(boards, wall, boards.gameObject.AddComponent<MeshRenderer>());
